@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class DestroyByBoundary : MonoBehaviour 
+{
+	public int attackDamage = 5000;
+
+	void OnTriggerExit(Collider other)
+	{
+		if(other.gameObject.CompareTag("Enemy"))
+		{
+			// The tagged collider may be a child; health is found on it or any parent.
+			EnemyHealth attack = other.GetComponent<Collider>().GetComponentInParent<EnemyHealth>();
+			if(attack != null)
+			{
+				attack.TakeDamage(attackDamage);
+				Debug.Log ("Enemy Destroyed by Boundary");
+			}
+		}
+	}
+}
