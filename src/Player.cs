@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour
+{
+	public static Player Instance { get; private set; }
+
+	void Awake()
+	{
+		Instance = this;
+	}
+}
