@@ -41,7 +41,8 @@ public class FightScene : MonoBehaviour
     void Start()
     {
         this.InitializeAndCreateFirstWave();
-        this.CreateEnemies(this.respawnSpawn);
+        this.CreateEnemies(this.startSpawn);
+        InvokeRepeating("Spawn", spawnTime, spawnTime);
     }
 	
     public void InitializeAndCreateFirstWave()

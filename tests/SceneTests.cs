@@ -16,10 +16,13 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void WavesComeUntilTheLimit()
+	public void WavesComeEverySpawnTimeUntilTheLimit()
 	{
-		for (int i = 0; i < 4; i++) fight.Spawn();
-		Assert.Equal(8, fight.currentEnemies);
+		Assert.Equal(3, fight.currentEnemies);
+		scene.Run(3);
+		Assert.Equal(5, fight.currentEnemies);
+		scene.Run(9);
+		Assert.Equal(7, fight.currentEnemies);
 	}
 
 	[Fact]
@@ -49,7 +52,7 @@ public class SceneTests
 		var wing = new GameObject(null, typeof(Collider)) { tag = "Enemy" };
 		wing.transform.parent = enemy;
 		scene.boundary.SendMessage("OnTriggerExit", wing.GetComponent<Collider>());
-		Assert.Equal((false, 1), (enemy.gameObject.activeSelf, fight.currentEnemies));
+		Assert.Equal((false, 2), (enemy.gameObject.activeSelf, fight.currentEnemies));
 	}
 
 	[Fact]
