@@ -88,7 +88,7 @@ public class FightScene : MonoBehaviour
     public List<GameObject> GetTargets(int count)
     {
         int index;
-        int tmpIndex = 0;
+        int tmpIndex = -1;
         List<GameObject> returnList = new List<GameObject>();
 
         for (int i = 0; i < count; i++)
