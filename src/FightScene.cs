@@ -79,7 +79,7 @@ public class FightScene : MonoBehaviour
 
             this.enemies.Add(enemy);
 			
-            MenuEnemy newEnemy = enemy.GetComponent(typeof(MenuEnemy)) as MenuEnemy;
+            MenuEnemy newEnemy = enemy.GetComponent<MenuEnemy>();
             newEnemy.Initialize();
             currentEnemies++;
         }

@@ -24,7 +24,6 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 		public string name { get => gameObject.name; set => gameObject.name = value; }
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.components.Find(type.IsInstanceOfType);
 		public T GetComponentInParent<T>() where T : class => GetComponent<T>() ?? transform.parent?.GetComponentInParent<T>();
 	}
 
