@@ -9,10 +9,10 @@ public class DestroyByBoundary : MonoBehaviour
 		if(other.gameObject.CompareTag("Enemy"))
 		{
 			// The tagged collider may be a child; health is found on it or any parent.
-			EnemyHealth attack = other.GetComponent<Collider>().GetComponentInParent<EnemyHealth>();
-			if(attack != null)
+			EnemyHealth enemyHealth = other.GetComponentInParent<EnemyHealth>();
+			if(enemyHealth != null)
 			{
-				attack.TakeDamage(attackDamage);
+				enemyHealth.TakeDamage(attackDamage);
 				Debug.Log ("Enemy Destroyed by Boundary");
 			}
 		}
