@@ -88,7 +88,7 @@ public class FightScene : MonoBehaviour
     public List<GameObject> GetTargets(int count)
     {
         int index;
-        int tmpIndex = -1;
+        int previousIndex = -1;
         List<GameObject> returnList = new List<GameObject>();
 
         for (int i = 0; i < count; i++)
@@ -96,10 +96,10 @@ public class FightScene : MonoBehaviour
             index = UnityEngine.Random.Range(0, this.targets.Count);
 
             // Re-rolls so the same target never comes twice in a row.
-            while (index == tmpIndex)
+            while (index == previousIndex)
             { index = UnityEngine.Random.Range(0, this.targets.Count); }
 
-            tmpIndex = index;
+            previousIndex = index;
             returnList.Add(this.targets[index]);
         }
 
